@@ -234,6 +234,16 @@ public class TCS_MenuHandlerMainMenu : MonoBehaviour
     {
         PlayerPrefs.SetString("SceneIndex", selectedLevelIndex);
     }
+    //SELECT LEVEL
+    public void SelectLevel(int selectedLevelNumber)
+    {
+        PlayerPrefs.SetInt("LevelNumber", selectedLevelNumber);
+    }
+    //SELECT RACE
+    public void SelectRace(int selectedRaceNumber)
+    {
+        PlayerPrefs.SetInt("RacingNumber", selectedRaceNumber);
+    }
     //SELECT MODE
     public void SelectMode(int selectedModeIndex)
     {
