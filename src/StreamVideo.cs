@@ -23,8 +23,7 @@ public class StreamVideo : MonoBehaviour
     }
 
     /// <summary>
-    /// Every call adds another VideoPlayer and AudioSource to this object, and videoPlayer then
-    /// points at the newest one.
+    /// The first call adds a VideoPlayer and an AudioSource to this object; later calls reuse them.
     /// </summary>
     public void Play(VideoClip vc)
     {
@@ -34,10 +33,10 @@ public class StreamVideo : MonoBehaviour
     public IEnumerator playVideo(VideoClip vc)
     {
         //Add VideoPlayer to the GameObject
-        videoPlayer = gameObject.AddComponent<VideoPlayer>();
+        if (videoPlayer == null) videoPlayer = gameObject.AddComponent<VideoPlayer>();
 
         // Add AudioSource
-        audioSource = gameObject.AddComponent<AudioSource>();
+        if (audioSource == null) audioSource = gameObject.AddComponent<AudioSource>();
 
         //Disable Play on Awake for both Video and Audio
         videoPlayer.playOnAwake = false;
@@ -101,8 +100,7 @@ public class StreamVideo : MonoBehaviour
     }
 
     /// <summary>
-    /// Throws if called before any Play, because videoPlayer is still null; it stops only the
-    /// newest player.
+    /// Throws if called before any Play, because videoPlayer is still null.
     /// </summary>
     public void StopVideo()
     {

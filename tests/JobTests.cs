@@ -251,8 +251,10 @@ public class JobTests
         Assert.Equal("Trailer", video.GetComponent<RawImage>().texture.name);
         Assert.True(player.isPlaying && player.isLooping);
         Assert.True(video.GetComponent<AudioSource>().isPlaying);
+        Game.Do("Video Play Trailer");
+        Assert.Single(video.GetComponents<AudioSource>());
         Game.Do("Video StopVideo");
-        Assert.False(player.isPlaying);
+        Assert.False(Assert.Single(video.GetComponents<VideoPlayer>()).isPlaying);
     }
 
     [Fact]
