@@ -21,7 +21,7 @@ public class SpeedAndSlider : MonoBehaviour
         { 
         // Velocity is in metres per second, and times 3.6 gives km/h, so 10 m/s shows "36 km/h";
         // the cast cuts off the fraction.
-        Speed.text = ((int)(rgb.velocity.magnitude * 3.6f) + " km/h").ToString();
+        Speed.text = (int)(rgb.velocity.magnitude * 3.6f) + " km/h";
         // Uses a different factor from the text: 10 m/s sets the slider to 66, which the slider
         // then clamps to its own range.
         sld.value = (rgb.velocity.magnitude * 6.6f);
