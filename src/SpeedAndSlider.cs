@@ -9,11 +9,11 @@ public class SpeedAndSlider : MonoBehaviour
     public Text Speed;
     public Slider sld;
     public GameObject[] Players;
-    Rigidbody rgb;
+    Rigidbody playerRigidbody;
     private void Start()
     {
         // Cached once, so the vehicle must already have its Rigidbody when Start runs.
-        rgb = Players[PlayerPrefs.GetInt("SelectedVehicleIndex")].GetComponent<Rigidbody>();
+        playerRigidbody = Players[PlayerPrefs.GetInt("SelectedVehicleIndex")].GetComponent<Rigidbody>();
     }
     private void Update()
     {
@@ -21,10 +21,10 @@ public class SpeedAndSlider : MonoBehaviour
         { 
         // Velocity is in metres per second, and times 3.6 gives km/h, so 10 m/s shows "36 km/h";
         // the cast cuts off the fraction.
-        Speed.text = (int)(rgb.velocity.magnitude * 3.6f) + " km/h";
+        Speed.text = (int)(playerRigidbody.velocity.magnitude * 3.6f) + " km/h";
         // Uses a different factor from the text: 10 m/s sets the slider to 66, which the slider
         // then clamps to its own range.
-        sld.value = (rgb.velocity.magnitude * 6.6f);
+        sld.value = (playerRigidbody.velocity.magnitude * 6.6f);
         }
     }
 }
